@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class guiStar : MonoBehaviour {
+	
+	public GameObject parent;
+	
+	public void Main () {
+		parent = GameObject.Find("guiStarDepot");
+	}
+		
+	// Use this for initialization
+	void Start () {
+		// Parents this star under guiStarDepot so it moves with the depot.
+		var target = parent.transform;
+		gameObject.transform.parent = target;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class pause : MonoBehaviour {
+	
+	public float playSpeed = 2f;
+	public GameObject other;
+	public guiCPause otherScript;
+	public bool paused;
+	
+	void Start () {
+			otherScript = other.GetComponent(typeof(guiCPause)) as guiCPause;
+	}
+			
+	/// <summary>
+	/// Alternates on each click: the first calls move, the next moveUp.
+	/// </summary>
+	void OnMouseDown () {
+	var b = true;
+	if(paused == false){
+		otherScript.move();
+		paused = true;
+	}
+	else if(paused == b){
+		otherScript.moveUp();
+		paused = false;
+	}
+}
+}

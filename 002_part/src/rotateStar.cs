@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class rotateStar : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Turns 200 degrees per second about the local y axis, whatever the frame rate.
+		transform.Rotate(new Vector3(0, 1, 0) * Time.deltaTime * 200);
+	}
+}

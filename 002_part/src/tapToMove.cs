@@ -1,0 +1,122 @@
+using UnityEngine;
+using System.Collections;
+
+public class tapToMove : MonoBehaviour {
+
+	public int normalCollisionCount = 1;
+	public float moveLimit = 0.5f;
+	public float collisionMoveFactor = 0.01f;
+	public float addHeightWhenClicked = 0.0f;
+	public bool freezeRotationOnDrag = true;
+	public Camera cam;
+	public int speed = 1;
+	public int translateOn=1;
+	public float tagZ;
+	public float posZ;
+	public GameObject other;
+	public pause otherScript;
+	public bool paused;
+
+	private Rigidbody myRigidbody;
+	private Transform myTransform;
+	private bool canMove;
+	private float yPos;
+	private bool gravitySetting;
+	private bool freezeRotationSetting;
+	private float sqrMoveLimit;
+	private int collisionCount;
+	private Transform camTransform;
+
+	void Start () {
+		myRigidbody = rigidbody;
+		myTransform = transform;
+		otherScript= other.GetComponent(typeof(pause)) as pause;
+		paused = otherScript.paused;
+	}
+	public IEnumerator enableC(){
+		yield return new WaitForSeconds(0.2f);	//delay for star launching angle
+		collider.enabled = true;
+	}
+	void Update () {
+		if (Input.GetButtonDown("Fire1")) {
+			collider.enabled = false;	//this script is attached to ninja so it will launch star with incorrect angle since the ninja is refereneced to as the hit object
+			StartCoroutine(enableC());
+			var hit = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			// Only taps with x below -0.5 and z below 3.2 move the ninja.
+			if(hit.x >= -0.5f || hit.z >= 3.2f )//area behind ninja
+				return;
+				var vert = hit.z;
+			var temp = gameObject.transform.position;
+			// The ninja jumps to the tap's z at once; OnMouseUp then slides it toward the nearest
+			// waypoint.
+			temp.z = vert;
+			gameObject.transform.position = temp;
+			
+			
+			StartCoroutine(OnMouseUp());
+		}
+
+				
+			
+	}
+	/// <summary>
+	/// Returns null when nothing is tagged waypoint. Squared distances rank the same as distances,
+	/// and on a tie the first one found is kept.
+	/// </summary>
+	public GameObject GetNearestTaggedObject() {
+     GameObject[] objs = null;
+     objs = GameObject.FindGameObjectsWithTag("waypoint");
+  
+     GameObject nearestObject = null;
+ 
+	float leastDistance=Mathf.Infinity;
+	var position = transform.position;
+ 
+	foreach(GameObject obj in objs) {
+		var delta=(obj.transform.position-position);
+		var distance=delta.sqrMagnitude;
+
+		if(distance < leastDistance) {
+			nearestObject = obj;
+			leastDistance = distance;
+ 		}
+ 	}
+	
+	return nearestObject;
+ }
+ /// <summary>
+ /// posZ and tagZ must be boxed floats, or the casts throw InvalidCastException.
+ /// </summary>
+ public IEnumerator ninjaPositionAfterDrag(object posZ, object tagZ) {
+	float t = 0;
+    int rate = 2;
+    // At rate 2, the slide takes about 0.5 seconds.
+    while(t < 1.0f) {
+        t += Time.deltaTime * rate;
+	// The start is fixed and the step is capped by SmoothStep(t), so the ninja moves at most 1
+	// unit from posZ. With posZ 0, tagZ 0.6 is reached, but tagZ 3 stops at 1.
+	transform.position = Vector3.MoveTowards(new Vector3(-1.25f, 0, (float)posZ), new Vector3(-1.25f,0,(float)tagZ), Mathf.SmoothStep(0.0f, 1.0f, t));
+        yield return null;
+    }	
+}		
+	IEnumerator OnMouseUp(){
+	   	tagZ = GetNearestTaggedObject().transform.position.z ; 
+
+		canMove = false;
+	  myRigidbody.useGravity = gravitySetting;
+	  myRigidbody.freezeRotation = freezeRotationSetting;
+	  if (!myRigidbody.useGravity) {
+		var tempPos = myTransform.position;
+		tempPos.y = yPos - addHeightWhenClicked;
+		myTransform.position = tempPos;
+	  }
+
+	print(GetNearestTaggedObject().rigidbody.position.z);
+	print("tagZ"+" "+tagZ);
+	// posZ is read after the jump to the tap's z, so the slide starts from there.
+	posZ = transform.position.z;
+		
+	yield return StartCoroutine(ninjaPositionAfterDrag(posZ, tagZ));
+		
+	}
+}
