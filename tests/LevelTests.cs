@@ -6,7 +6,7 @@ public class LevelTests
     [Fact]
     public void Job7_LevelIsWonOnceTheLastZombieIsHitAndTheStarLeaves()
     {
-        var scene = new Level();
+        var scene = Scene.Level();
         var zombie = scene.Zombie(new Vector3(3, 0, 1));
         Engine.Frame();
         var star = scene.Throw(zombie.transform.position);
