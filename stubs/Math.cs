@@ -48,13 +48,6 @@ namespace UnityEngine
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 
-        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-        {
-            var toTarget = target - current;
-            var distance = toTarget.magnitude;
-            return distance <= maxDistanceDelta || distance == 0 ? target : current + toTarget / distance * maxDistanceDelta;
-        }
-
         public static Vector3 Reflect(Vector3 inDirection, Vector3 inNormal) =>
             inDirection - 2f * Dot(inNormal, inDirection) * inNormal;
 

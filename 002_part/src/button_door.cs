@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Works like button but also sets the level's mixerCount to countDown. While mixerCount is
-/// nonzero, winLevel runs neither its win check nor its lose check.
+/// Works like button but also sets the level's mixerCount to countDown, which the level counts back
+/// to 0. While mixerCount is nonzero, winLevel runs neither its win check nor its lose check.
 /// </summary>
 [Serializable]
 public class button_door : MonoBehaviour
@@ -39,6 +39,7 @@ public class button_door : MonoBehaviour
         if ((other.gameObject.tag == "star") && (canHit == onOff1))
         {
             otherLevel.mixerCount = countDown;
+            otherLevel.StartCoroutine(otherLevel.changeMixer());
             gameObject.animation.CrossFade("hit", 0.1f);
             otherTrap.animation.CrossFade("door", 0.1f);
             canHit = false;

@@ -47,11 +47,11 @@ public class guiScreenPosition : MonoBehaviour {
 		var dist = Camera.main.ViewportToWorldPoint( new Vector3( 0,0,x ) ).x;
     	var distTo = Camera.main.ViewportToWorldPoint( new Vector3( 1,0,x ) ).x;
 		
-    	// Both values come from the bottom row of the viewport, at its left and right corners.
+    	// up comes from the bottom row of the viewport and down from the top row.
     	var up = Camera.main.ViewportToWorldPoint( new Vector3( 0,0,x ) ).y;
-    	var down = Camera.main.ViewportToWorldPoint( new Vector3( 1,0,x ) ).y;
+    	var down = Camera.main.ViewportToWorldPoint( new Vector3( 1,1,x ) ).y;
 		
-		var zDown = Camera.main.ViewportToWorldPoint( new Vector3( 0,0,y ) ).z;
+		var zDown = Camera.main.ViewportToWorldPoint( new Vector3( 0,1,y ) ).z;
     	var zUe = Camera.main.ViewportToWorldPoint( new Vector3( 1,0,y ) ).z;
 
 		

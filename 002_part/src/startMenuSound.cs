@@ -46,9 +46,9 @@ void PlaySound2 ()
 		{
 			if (clipOn == t)						// this makes sure the first clip is random
 				{
-			    	// The integer Random.Range leaves out the max, so the first clip is 1 or 2.
+			    	// The integer Random.Range leaves out the max, so the first clip is 1, 2 or 3.
 			    	// After that the clips cycle 1, 2, 3.
-			    	clip = Random.Range(1,3);
+			    	clip = Random.Range(1,4);
 			    }
 			
 			if (clip == 1)							// per example - clip = 1

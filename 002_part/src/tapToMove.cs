@@ -93,9 +93,8 @@ public class tapToMove : MonoBehaviour {
     // At rate 2, the slide takes about 0.5 seconds.
     while(t < 1.0f) {
         t += Time.deltaTime * rate;
-	// The start is fixed and the step is capped by SmoothStep(t), so the ninja moves at most 1
-	// unit from posZ. With posZ 0, tagZ 0.6 is reached, but tagZ 3 stops at 1.
-	transform.position = Vector3.MoveTowards(new Vector3(-1.25f, 0, (float)posZ), new Vector3(-1.25f,0,(float)tagZ), Mathf.SmoothStep(0.0f, 1.0f, t));
+	// Eases from posZ all the way onto tagZ, however far apart they are.
+	transform.position = Vector3.Lerp(new Vector3(-1.25f, 0, (float)posZ), new Vector3(-1.25f,0,(float)tagZ), Mathf.SmoothStep(0.0f, 1.0f, t));
         yield return null;
     }	
 }		
