@@ -85,7 +85,8 @@ namespace UnityEngine
                 foreach (var script in Scripts())
                     if (script.started && !script.destroyed && script.gameObject.activeInHierarchy)
                         script.Send(message);
-            foreach (var coroutine in coroutines.ToArray()) coroutine.Resume();
+            // Newest first: of several coroutines that move one object, the oldest has the last word.
+            for (var i = coroutines.Count - 1; i >= 0; i--) coroutines[i].Resume();
             coroutines.RemoveAll(c => c.done);
             foreach (var destroy in destroys.ToArray())
                 if (now >= destroy.due)

@@ -26,6 +26,15 @@ static class Scene
         return new LevelScene(6);
     }
 
+    // Level 6 under way: one frame run, with a zombie left so that it is not won at once.
+    public static LevelScene LevelUnderWay()
+    {
+        var scene = Level();
+        scene.Zombie(new Vector3(3, 0, 1));
+        Engine.Frame();
+        return scene;
+    }
+
     public static void Run(float seconds)
     {
         for (var i = 0; i < Math.Round(seconds * 60); i++) Engine.Frame();
@@ -37,6 +46,12 @@ static class Scene
         Engine.MouseDown(Host.ScreenPoint(world));
         Engine.Frame();
         Engine.MouseUp();
+    }
+
+    // Equal to 3 decimals: positions and velocities come through float math and screen points.
+    public static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True((expected - actual).magnitude < 1e-3f, "expected " + expected + ", got " + actual);
     }
 
     // What the game writes to standard output while it runs.

@@ -17,8 +17,8 @@ public class ScreenTests
         gui[1].rightOn = gui[1].zTopOn = true;
         gui[2].zBottomOn = true;
         Engine.Frame();
-        Assert.Equal(new Vector3(-7.5f * 0.8045f, 0, 0), gui[0].transform.position);
-        Assert.Equal(new Vector3(7.5f * 0.8045f, 0, 5 * 0.8045f), gui[1].transform.position);
-        Assert.Equal(new Vector3(0, 0, -5 * 0.8045f), gui[2].transform.position);
+        Scene.Near(new Vector3(-7.5f * 0.8045f, 0, 0), gui[0].transform.position);
+        Scene.Near(new Vector3(7.5f * 0.8045f, 0, 5 * 0.8045f), gui[1].transform.position);
+        Scene.Near(new Vector3(0, 0, -5 * 0.8045f), gui[2].transform.position);
     }
 }
