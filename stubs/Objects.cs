@@ -159,7 +159,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-        public Component GetComponent(string type) => gameObject.GetComponent(type);
 
         internal virtual Component CloneTo(GameObject owner)
         {

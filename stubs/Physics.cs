@@ -96,10 +96,7 @@ namespace UnityEngine
 
     public enum ForceMode
     {
-        Force,
-        Acceleration,
-        Impulse,
-        VelocityChange
+        Impulse
     }
 
     public class Rigidbody : Component
@@ -107,19 +104,13 @@ namespace UnityEngine
         public Vector3 velocity { get; set; }
         public bool useGravity { get; set; } = true;
         public bool freezeRotation { get; set; }
-        public float mass { get; set; } = 1f;
 
         public Vector3 position { get => transform.position; set => transform.position = value; }
 
         public void MovePosition(Vector3 position) => transform.position = position;
 
-        public void AddForce(Vector3 force, ForceMode mode) => velocity += mode switch
-        {
-            ForceMode.Force => force / mass * Time.deltaTime,
-            ForceMode.Acceleration => force * Time.deltaTime,
-            ForceMode.Impulse => force / mass,
-            _ => force
-        };
+        // An impulse on a body of mass 1 adds the force to the velocity.
+        public void AddForce(Vector3 force, ForceMode mode) => velocity += force;
 
         // A sleeping body stands still.
         public void Sleep() => velocity = Vector3.zero;
