@@ -69,21 +69,21 @@ namespace UnityEngine
             Time.deltaTime = seconds;
             frameCount++;
             foreach (var script in Scripts())
-                if (!script.awake && !script.destroyed)
+                if (!script.awake)
                 {
                     script.awake = true;
                     script.Send("Awake");
                     script.Send("Main");
                 }
             foreach (var script in Scripts())
-                if (script.awake && !script.started && !script.destroyed)
+                if (script.awake && !script.started)
                 {
                     script.started = true;
                     script.Send("Start");
                 }
             foreach (var message in new[] { "FixedUpdate", "Update" })
                 foreach (var script in Scripts())
-                    if (script.started && !script.destroyed && script.gameObject.activeInHierarchy)
+                    if (script.started && script.gameObject.activeInHierarchy)
                         script.Send(message);
             // Newest first: of several coroutines that move one object, the oldest has the last word.
             for (var i = coroutines.Count - 1; i >= 0; i--) coroutines[i].Resume();

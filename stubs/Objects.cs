@@ -115,7 +115,7 @@ namespace UnityEngine
 
         internal GameObject CopyTree(Dictionary<object, object> map, Transform parent)
         {
-            var copy = new GameObject(name) { tag = tag, activeSelf = activeSelf, keepOnLoad = false };
+            var copy = new GameObject(name) { tag = tag, activeSelf = activeSelf };
             map[this] = copy;
             map[transform] = copy.transform;
             copy.transform.parent = parent;
