@@ -255,7 +255,7 @@ public class LevelTests
         var walker = Host.Make("guiZombie", Vector3.zero, typeof(guiZombieAnim), typeof(Animation));
         Engine.Frame();
         scene.config.stars = 0;
-        Assert.Contains("sound: lose", Scene.Output(() => Scene.Run(2)));
+        Assert.Single(Scene.Output(() => Scene.Run(2)).Split('\n'), line => line.StartsWith("sound: lose"));
         Assert.True(scene.config.levelComplete && !scene.config.win);
         Scene.Near(new Vector3(0, 1, 12), panels[0].position);
         Scene.Near(Vector3.zero, panels[1].position);

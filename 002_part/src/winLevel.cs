@@ -74,7 +74,7 @@ public class winLevel : MonoBehaviour
             otherScript.win = true;
         }
         // Lose requires remaining zombies, stars at 0 and no pending wait. levelComplete is set
-        // only inside lose(), after its 0.2 s wait.
+        // only inside lose(), after its 0.2 s wait; the first lose() to get there decides the loss.
         if (
             (otherScript.zombies > 0)
             && (!otherScript.levelComplete)
@@ -90,6 +90,10 @@ public class winLevel : MonoBehaviour
     public IEnumerator lose()
     {
         yield return new WaitForSeconds(0.2f);
+        if (otherScript.levelComplete)
+        {
+            yield break;
+        }
         otherScript.levelComplete = true;
         otherScript.win = false;
         sound = PlayerPrefs.GetInt("sound");
