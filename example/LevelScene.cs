@@ -37,8 +37,9 @@ public static class Host
     public static Vector3 ScreenPoint(Vector3 world) => new Vector3(480 + world.x * 64, 320 + world.z * 64, 0);
 }
 
-// A level scene: "level", "launcher", the ninja with the pause button that it reads, a star prefab,
-// the star depot with its GUI star prefab, the end panel, the gold stars, waypoints and a respawn zone.
+// A level scene: "level", the ninja (a copy of its prefab, with its "launcher" under it) with the
+// pause button that it reads, a star prefab, the star depot with its GUI star prefab, the end
+// panel, the gold stars, waypoints and a respawn zone that brings back the ninja prefab.
 public sealed class LevelScene
 {
     public readonly GameObject level, ninja, star, depot, zone;
@@ -55,18 +56,18 @@ public sealed class LevelScene
         win.soundWin1 = new AudioClip { name = "win1" };
         win.soundWin2 = new AudioClip { name = "win2" };
         win.soundLose = new AudioClip { name = "lose" };
-        Host.Make("launcher", new Vector3(-1.25f, 0, 0));
         var pause = Host.Make("pause", new Vector3(6, 0, 4), typeof(pause), typeof(Collider));
         pause.GetComponent<pause>().other = Host.Make("pausePanel", new Vector3(0, 0, 20), typeof(guiCPause));
         star = Host.Prefab("star", "star", typeof(rotate), typeof(rotateStar), typeof(Rigidbody), typeof(Collider));
         star.GetComponent<rotate>().otherObject = star;
         star.transform.localScale = Vector3.one * 0.5f;
-        ninja = Host.Make("ninja", new Vector3(-1.25f, 0, 0), typeof(shootStar), typeof(tapToMove),
+        var ninjaPrefab = Host.Prefab("ninja", "Player", typeof(shootStar), typeof(tapToMove),
             typeof(respawnNinjaPoint), typeof(Rigidbody), typeof(Collider), typeof(Animation), typeof(AudioSource));
-        ninja.tag = "Player";
-        ninja.GetComponent<shootStar>().bulletPrefab = star.transform;
-        ninja.GetComponent<shootStar>().ninja = ninja;
-        ninja.GetComponent<tapToMove>().other = pause;
+        Host.Make("launcher", Vector3.zero).transform.parent = ninjaPrefab.transform;
+        ninjaPrefab.GetComponent<shootStar>().bulletPrefab = star.transform;
+        ninjaPrefab.GetComponent<shootStar>().ninja = ninjaPrefab;
+        ninjaPrefab.GetComponent<tapToMove>().other = pause;
+        ninja = (GameObject)UnityEngine.Object.Instantiate(ninjaPrefab, new Vector3(-1.25f, 0, 0), Quaternion.identity);
         depot = Host.Make("guiStarDepot", new Vector3(-4, 2, 3.88f), typeof(guiCStarDepot), typeof(starDepot));
         depot.GetComponent<starDepot>().starPrefab = Host.Prefab("guiStar", "guiStar", typeof(guiStar));
         Host.Make("guiComplete", new Vector3(0, 1, 10), typeof(guiC));
@@ -80,6 +81,7 @@ public sealed class LevelScene
         foreach (var z in new[] { -2f, 0f, 2.5f })
             Host.Make("waypoint" + z, new Vector3(-1.25f, 0, z), typeof(Rigidbody)).tag = "waypoint";
         zone = Host.Make("respawnZone", new Vector3(0, 0, -20), typeof(respawnZone), typeof(Collider));
+        zone.GetComponent<respawnZone>().spawnObject = ninjaPrefab.transform;
     }
 
     public GameObject Zombie(Vector3 position)

@@ -44,7 +44,7 @@ public class LevelTests
     public void ShootStarRefusals_BehindTheNinjaStarInFlightNinjaHitNoStarsLevelComplete()
     {
         var scene = Scene.LevelUnderWay();
-        Assert.Null(scene.Throw(new Vector3(-1, 0, 1)));
+        Assert.Null(scene.Throw(new Vector3(-1, 0, 0)));
         var star = scene.Throw(new Vector3(3, 0, 1));
         scene.Throw(new Vector3(3, 0, -1));
         Assert.Equal(2, scene.config.stars);
@@ -354,7 +354,6 @@ public class LevelTests
     public void Job11_AStarHitKeepsTheNearestWaypoint_TheRespawnZoneMakesANewNinjaThere()
     {
         var scene = Scene.LevelUnderWay();
-        scene.zone.GetComponent<respawnZone>().spawnObject = Host.Prefab("ninjaPrefab", "Player").transform;
         scene.ninja.transform.position = new Vector3(-1.25f, 0, 2);
         scene.ninja.rigidbody.velocity = new Vector3(0, 0, -1);
         scene.ninja.SendMessage("OnCollisionEnter", new Collision(scene.star));
@@ -364,10 +363,14 @@ public class LevelTests
         scene.zone.SendMessage("OnTriggerEnter", scene.ninja.collider);
         Engine.Frame();
         Assert.False(scene.ninja);
-        Assert.Null(GameObject.Find("ninjaPrefab(Clone)"));
+        Assert.Null(GameObject.FindWithTag("Player"));
         Scene.Run(0.2f);
-        Scene.Near(new Vector3(-1.25f, 0, 2.5f), GameObject.Find("ninjaPrefab(Clone)").transform.position);
+        var respawned = GameObject.FindWithTag("Player").transform.position;
+        Scene.Near(new Vector3(-1.25f, 0, 2.5f), respawned);
         Assert.False(scene.config.ninjaHit);
+        var star = scene.Throw(new Vector3(3, 0, 1));
+        // One frame of flight, at half the star's velocity, from the ninja's own place.
+        Scene.Near(respawned + star.rigidbody.velocity * Time.deltaTime / 2, star.transform.position);
     }
 
     [Fact]
