@@ -90,7 +90,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job4_StarFliesAtHalfItsVelocitySpinsAndReflectsOffWhatItLeaves()
+    public void Job4_StarFliesAtHalfItsVelocitySpinsAndReflectsOffWhatItHits()
     {
         var scene = Scene.LevelUnderWay();
         var star = scene.Throw(new Vector3(3, 0, 0));
@@ -100,9 +100,9 @@ public class LevelTests
         Scene.Near(start + new Vector3(1.8f, 0, 0), star.transform.position);
         Scene.Near(-facing, star.transform.TransformDirection(Vector3.forward));
         var flight = star.GetComponent<rotate>();
-        star.SendMessage("OnCollisionExit", new Collision(scene.zone, new ContactPoint(Vector3.zero, new Vector3(-0.9f, 0, 0.2f))));
+        star.SendMessage("OnCollisionEnter", new Collision(scene.zone, new ContactPoint(Vector3.zero, new Vector3(-0.9f, 0, 0.2f))));
         Scene.Near(new Vector3(-4, 0, 0), flight.velocity);
-        star.SendMessage("OnCollisionExit", new Collision(scene.zone, new ContactPoint(Vector3.zero, new Vector3(0.7f, 0, 0.7f))));
+        star.SendMessage("OnCollisionEnter", new Collision(scene.zone, new ContactPoint(Vector3.zero, new Vector3(0.7f, 0, 0.7f))));
         Scene.Near(new Vector3(4, 0, 0), flight.velocity);
     }
 
@@ -201,6 +201,15 @@ public class LevelTests
         snail.SendMessage("OnTriggerEnter", Marker("zReflect", "zReflect"));
         TurnsAtZReflect(crab);
         Assert.Equal(at[0], snail.transform.position);
+        var crabs = new[] { crab, crabVert };
+        foreach (var walker in crabs) walker.SendMessage("OnTriggerEnter", Marker("zReflect", "zReflect"));
+        Scene.Run(1);
+        foreach (var walker in crabs) walker.SendMessage("OnCollisionEnter", new Collision(scene.star));
+        at = crabs.Select(w => w.transform.position).ToArray();
+        Scene.Run(4.2f);
+        Assert.Equal(at, crabs.Select(w => w.transform.position));
+        Scene.Run(1);
+        Assert.True(crab.transform.position.x > at[0].x + 0.9f && crabVert.transform.position.z < at[1].z - 0.9f);
     }
 
     [Fact]
@@ -282,6 +291,9 @@ public class LevelTests
         depot.moveUp();
         Scene.Run(0.5f);
         Scene.Near(new Vector3(-17.84016f, 4, 0), scene.depot.transform.position);
+        depot.start = true;
+        Scene.Run(1);
+        Scene.Near(new Vector3(-18.84016f, 3.5f, 0), scene.depot.transform.position);
     }
 
     // Throws every star and lets each leave through the respawn zone; the first one hits `first`.

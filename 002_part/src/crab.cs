@@ -11,6 +11,7 @@ public class crab : MonoBehaviour {
 	public GameObject snailAnim;
 	private Vector3 currentScale;
 	private int move = 1;	//checks if star has hit the snail to pause the snail, then continue its movement and also checks if the snail is reflecting on the zReflect object
+	private bool turning = false;	//true while the crab waits at a zReflect, so a star hit's timer leaves it standing
 	private bool permStop = false; //checks if level has changed cuz if it has changed then both the snails script gets activated which causes the snails to override its previous var from the last level.
 	// Use this for initialization
 	void Start () {
@@ -43,10 +44,10 @@ public class crab : MonoBehaviour {
 	IEnumerator OnTriggerEnter (Collider other){
 		if (other.gameObject.tag == "zReflect"){
 			move = 0;
+			turning = true;
 			yield return new WaitForSeconds(turnAroundDelay);	//wait x secs before snail moves again
 			moveRight = !moveRight;	//toggle the the bools for x axis
-			// move is shared, so a star hit's 2-second timer can restart movement before this wait
-			// ends.
+			turning = false;
 			move = 1;
 		}
 	}
@@ -56,7 +57,8 @@ public class crab : MonoBehaviour {
 			// The hit animation blends in over 0.1 seconds and walk over 0.2 seconds.
 			snailAnim.animation.CrossFade("hit", 0.1f);	//perform hit animation
 			yield return new WaitForSeconds(2);	//wait X secs
-			move = 1;	//move again
+			if(!turning)
+				move = 1;	//move again
 			snailAnim.animation.CrossFade("walk", 0.2f);	//perform walk animation
 			}
 	}

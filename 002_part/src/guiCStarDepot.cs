@@ -23,12 +23,13 @@ public class guiCStarDepot : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		var b = true;
-		// While start is true, move is called every frame once increment is 1, each time from the
-		// current position.
+		// Once increment is 1, start makes one move, one unit left, and is cleared.
 		if(start == b){
 			StartCoroutine(increase());
-			if(increment == 1)
+			if(increment == 1){
 					move();
+					start = false;
+			}
 		}	
 	}
 	

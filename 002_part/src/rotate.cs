@@ -32,7 +32,7 @@ public class rotate : MonoBehaviour {
 
 	}
 	
-	void OnCollisionExit(Collision collision) {
+	void OnCollisionEnter(Collision collision) {
 		foreach (ContactPoint contact in collision.contacts) {
 			var localHit =  transform.InverseTransformPoint(collision.contacts[0].point);
 			print("local contact points"+localHit);

@@ -45,6 +45,9 @@ public class tapToMove : MonoBehaviour {
 			// Only taps with x below -0.5 and z below 3.2 move the ninja.
 			if(hit.x >= -0.5f || hit.z >= 3.2f )//area behind ninja
 				return;
+			gravitySetting = myRigidbody.useGravity;	//kept for OnMouseUp to put back
+			freezeRotationSetting = myRigidbody.freezeRotation;
+			yPos = myTransform.position.y;
 				var vert = hit.z;
 			var temp = gameObject.transform.position;
 			// The ninja jumps to the tap's z at once; OnMouseUp then slides it toward the nearest
