@@ -27,8 +27,7 @@ public class button : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision other)
     {
-        bool onOff1 = true;
-        if ((other.gameObject.tag == "star") && (canHit == onOff1))
+        if ((other.gameObject.tag == "star") && (canHit == true))
         {
             gameObject.animation.CrossFade("hit", 0.1f);
             otherTrap.animation.CrossFade("door", 0.1f);

@@ -35,8 +35,7 @@ public class button_door : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision other)
     {
-        bool onOff1 = true;
-        if ((other.gameObject.tag == "star") && (canHit == onOff1))
+        if ((other.gameObject.tag == "star") && (canHit == true))
         {
             otherLevel.mixerCount = countDown;
             otherLevel.StartCoroutine(otherLevel.changeMixer());

@@ -20,8 +20,7 @@ public class crab : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	var permStopOne = true;
-	if(permStop == permStopOne)	//stop the script
+	if(permStop == true)	//stop the script
 		move = 0;
 	else{
 		if (moveRight == true ) {//facing left/right but need to rotate it in the y axis

@@ -19,8 +19,7 @@ public class crabVert : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	var permStopOne = true;
-	if(permStop == permStopOne)	//stop the script
+	if(permStop == true)	//stop the script
 		move = 0;
 	else{
 		// The height depends on direction: y is pinned to 0.94 moving +z and to 0 moving -z.

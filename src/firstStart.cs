@@ -12,9 +12,8 @@ public class firstStart : MonoBehaviour
 
     public virtual void Start()
     {
-        bool onOff1 = true;
         // With overRide on, all saved progress and settings are wiped on every start.
-        if (overRide == onOff1)
+        if (overRide == true)
         {
             PlayerPrefs.DeleteAll();
         }

@@ -31,8 +31,7 @@ public class guiC : MonoBehaviour
 	// Update is called once per frame
 	public void Update ()
 	{ 	
-		bool j = true;
-		if (otherScript3.levelComplete == j)
+		if (otherScript3.levelComplete == true)
      	{		
 			// Once levelComplete is true, increment becomes 1 after delay seconds and stays set.
 			StartCoroutine( increase() );

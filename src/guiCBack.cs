@@ -29,10 +29,9 @@ public class guiCBack : MonoBehaviour
 	// Update is called once per frame
 	public void Update ()
 	{ 
-		bool j = true;
 		// A win panel (isLose false) needs win and a lose panel needs !win. A play panel moves on
 		// any completion.
-		if (otherScript3.levelComplete == j && otherScript3.win == j && !isLose)
+		if (otherScript3.levelComplete == true && otherScript3.win == true && !isLose)
      	{		
 			StartCoroutine( increase() );
 		    if( increment == 1) 
@@ -44,7 +43,7 @@ public class guiCBack : MonoBehaviour
 		
 		
 	 // if lost
-	 if (otherScript3.levelComplete == j && otherScript3.win == false && isLose == j )
+	 if (otherScript3.levelComplete == true && otherScript3.win == false && isLose == true )
      {		
 		// increment is shared, so whichever branch set it first releases all three.
 		StartCoroutine( increase() );
@@ -55,7 +54,7 @@ public class guiCBack : MonoBehaviour
 
 	 }
        	
-	if (otherScript3.levelComplete == j && play == j )
+	if (otherScript3.levelComplete == true && play == true )
     {		
 		StartCoroutine( increase() );
 	    if( increment == 1) 

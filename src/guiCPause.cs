@@ -24,10 +24,9 @@ public class guiCPause : MonoBehaviour
 	// Update is called once per frame
 	public void Update ()
 	{ 
-		bool g = true;
 		// start is set from outside. The panel slides after delay, which is 0.1 seconds by
 		// default.
-		if (start == g)
+		if (start == true)
      	{		
 			StartCoroutine( increase() );
 		    if( increment == 1) 

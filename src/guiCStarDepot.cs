@@ -22,9 +22,8 @@ public class guiCStarDepot : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		var b = true;
 		// Once increment is 1, start makes one move, one unit left, and is cleared.
-		if(start == b){
+		if(start == true){
 			StartCoroutine(increase());
 			if(increment == 1){
 					move();

@@ -22,8 +22,7 @@ public class guiZombieAnim : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var b = true;
-		if(otherScript.levelComplete == b){
+		if(otherScript.levelComplete == true){
 			// Walk plays only when the level is complete without a win, at animSpeed.
 			if(otherScript.win == false){
         		animation.Play("walk");

@@ -40,8 +40,7 @@ public class mixer : MonoBehaviour
 
     public IEnumerator changeMixer()
     {
-        bool onOff1 = true;
-        if (single == onOff1)
+        if (single == true)
         {
             yield return new WaitForSeconds(countDown);
             otherLevel.mixerCount = 0;
@@ -82,8 +81,7 @@ public class mixer : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision otherS)
     {
-        bool onOff1 = true;
-        if ((otherS.gameObject.tag == "star") && (canHit == onOff1))
+        if ((otherS.gameObject.tag == "star") && (canHit == true))
         {
             otherLevel.mixerCount = countDown;
             gameObject.animation.CrossFade("hit", 0.1f);
@@ -94,8 +92,7 @@ public class mixer : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider otherS)
     {
-        bool onOff1 = true;
-        if ((otherS.gameObject.tag == "star") && (canHit == onOff1))
+        if ((otherS.gameObject.tag == "star") && (canHit == true))
         {
             otherLevel.mixerCount = countDown;
             gameObject.animation.CrossFade("hit", 0.1f);
@@ -104,7 +101,7 @@ public class mixer : MonoBehaviour
         }
         // "doorstar" triggers the same way. Either branch clears canHit, so only one of them
         // fires.
-        if ((otherS.gameObject.tag == "doorstar") && (canHit == onOff1))
+        if ((otherS.gameObject.tag == "doorstar") && (canHit == true))
         {
             otherLevel.mixerCount = countDown;
             gameObject.animation.CrossFade("hit", 0.1f);

@@ -15,12 +15,11 @@ public class pause : MonoBehaviour {
 	/// Alternates on each click: the first calls move, the next moveUp.
 	/// </summary>
 	void OnMouseDown () {
-	var b = true;
 	if(paused == false){
 		otherScript.move();
 		paused = true;
 	}
-	else if(paused == b){
+	else if(paused == true){
 		otherScript.moveUp();
 		paused = false;
 	}

@@ -52,8 +52,7 @@ public class pigeon : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        bool onOff1 = true;
-        if ((other.gameObject.tag == "star") && (canHit == onOff1))
+        if ((other.gameObject.tag == "star") && (canHit == true))
         {
             audio.PlayOneShot(soundPigeon, 1);
             childPigeon.animation.CrossFade("fly", 0.2f);

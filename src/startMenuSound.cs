@@ -37,14 +37,12 @@ IEnumerator PlaySound ()
 	
 void PlaySound2 () 
 	{
-		bool t = true;
-	
 		// The next wait is scheduled before the pref check, so the loop keeps going while sound is
 		// off.
 		StartCoroutine (PlaySound());
 		if (play == 1)								// if sound pref = on
 		{
-			if (clipOn == t)						// this makes sure the first clip is random
+			if (clipOn == true)						// this makes sure the first clip is random
 				{
 			    	// The integer Random.Range leaves out the max, so the first clip is 1, 2 or 3.
 			    	// After that the clips cycle 1, 2, 3.
