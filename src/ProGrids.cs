@@ -72,7 +72,7 @@ public class ProGrids : MonoBehaviour
     /// </summary>
     public virtual void FindGridCenter()
     {
-        if (((bool)Camera.current))
+        if (Camera.current)
         {
             nearestSnapPos = Camera.current.transform.position;
             // Moves the point 10 units along the view direction so the grid plane lies in front of
@@ -104,10 +104,8 @@ public class ProGrids : MonoBehaviour
     /// </summary>
     public virtual void CalcScreenSegs(int axisIndex)
     {
-        Vector3 topLeftCam = new Vector3();
-        Vector3 bottomRightCam = new Vector3();
-        topLeftCam = Camera.current.ScreenToWorldPoint(new Vector3(0, 0, 0));
-        bottomRightCam = Camera.current.ScreenToWorldPoint(new Vector3(Camera.current.pixelWidth, Camera.current.pixelHeight, 0));
+        Vector3 topLeftCam = Camera.current.ScreenToWorldPoint(new Vector3(0, 0, 0));
+        Vector3 bottomRightCam = Camera.current.ScreenToWorldPoint(new Vector3(Camera.current.pixelWidth, Camera.current.pixelHeight, 0));
         float distH = 0;
         float distV = 0;
         if (axisIndex == 0)

@@ -26,16 +26,14 @@ public class crabVert : MonoBehaviour {
 		if (moveRight == true ) {
 		// Moves along local z at speed units per second while move is 1.
 		gameObject.transform.Translate(new Vector3(0, 0, move) * Time.deltaTime * speed);
-		var setY = 0.94f;
 		var temp = gameObject.transform.position;
-			temp.y = setY;
+			temp.y = 0.94f;
 			gameObject.transform.position = temp;
 	}
         else {
 		gameObject.transform.Translate(new Vector3(0, 0, -move) * Time.deltaTime * speed); 
-		var setY2 = 	0;
 		var temp2 = gameObject.transform.position;
-			temp2.y = setY2;
+			temp2.y = 0;
 			gameObject.transform.position = temp2;
         }
 		}

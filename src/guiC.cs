@@ -16,9 +16,8 @@ public class guiC : MonoBehaviour
 	{
 		otherScript3 = otherScript2.GetComponent(typeof(levelConfig)) as levelConfig;
 		// The panel starts 1.3 units back on z from its scene position.
-		float zx = transform.position.z -1.3f;
 		Vector3 pos = transform.position;
-		pos.z = zx;
+		pos.z -= 1.3f;
        	transform.position = pos;
 	}
 	

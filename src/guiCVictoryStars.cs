@@ -38,8 +38,7 @@ public class guiCVictoryStars : MonoBehaviour {
 			if(increment == 1 && canPlay == true){
 				move();
 				// Example: (0.8 + 0.4) * 0.2 = 0.24 seconds before victoryAnimate plays.
-				float xx = (speed + delay) * .2f;
-				StartCoroutine(otherPlayScript.victoryAnimate(xx));
+				StartCoroutine(otherPlayScript.victoryAnimate((speed + delay) * .2f));
 			}
 		}	
 	}

@@ -11,8 +11,7 @@ public class guiStar : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Parents this star under guiStarDepot so it moves with the depot.
-		var target = parent.transform;
-		gameObject.transform.parent = target;
+		gameObject.transform.parent = parent.transform;
 	}
 	
 	// Update is called once per frame

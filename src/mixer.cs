@@ -58,7 +58,7 @@ public class mixer : MonoBehaviour
     {
         if (otherLevel.stars == 0)
         {
-            yield return new WaitForSeconds((float)6);
+            yield return new WaitForSeconds(6);
             otherLevel.mixerCount = 0;
         }
     }

@@ -26,15 +26,11 @@ public class respawnNinjaPoint : MonoBehaviour {
 	void OnCollisionEnter(Collision other){
 		if(other.gameObject.tag == "star"){
 			otherLevel.ninjaHit = true;
-			var go = false;
-			if(!go){
-				tagZ = GetComponent<tapToMove>().GetNearestTaggedObject().transform.position.z;
-				print("tagz"+tagZ);
-				transformPoints = tagZ;
-				go = true;
-				// Keeps the current direction but sets the speed to 10.
-				rigidbody.velocity = rigidbody.velocity.normalized * 10;
-			}
+			tagZ = GetComponent<tapToMove>().GetNearestTaggedObject().transform.position.z;
+			print("tagz"+tagZ);
+			transformPoints = tagZ;
+			// Keeps the current direction but sets the speed to 10.
+			rigidbody.velocity = rigidbody.velocity.normalized * 10;
 		}
 	}
 

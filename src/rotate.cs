@@ -37,7 +37,6 @@ public class rotate : MonoBehaviour {
 			var localHit =  transform.InverseTransformPoint(collision.contacts[0].point);
 			print("local contact points"+localHit);
 
-			var collisionNormals  = collision.contacts[0].normal;
 			var collisionNormal  = collision.contacts[0].normal;
 
 			print("collision normal before round"+ collisionNormal);

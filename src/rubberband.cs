@@ -22,7 +22,6 @@ public class rubberband : MonoBehaviour {
 	}
 	void Update(){
 		
-			var mainCamera= FindCamera();
 		Debug.DrawLine(player.transform.position, startPoint, Color.green);
 			
 			// A DragObject coroutine starts every frame and ends once the button is up or the ray

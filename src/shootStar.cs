@@ -47,12 +47,10 @@ public class shootStar : MonoBehaviour {
 			var launcherY = GameObject.Find("launcher").transform.position.z;
 			var xtouch = hit.x - launcherX;
 			var ytouch = hit.z - launcherY; 
-			Transform clone;
-			clone = (Transform)Instantiate(bulletPrefab, GameObject.Find("launcher").transform.position, Quaternion.identity);
+			Transform clone = (Transform)Instantiate(bulletPrefab, GameObject.Find("launcher").transform.position, Quaternion.identity);
 			
-			Vector3 mouseAngle;
 			// The star always gets constantSpeed, however far away the tap is.
-			mouseAngle = constantSpeed * new Vector3(xtouch, 0, ytouch).normalized;
+			Vector3 mouseAngle = constantSpeed * new Vector3(xtouch, 0, ytouch).normalized;
 			
 			// Near-horizontal shots fly straight along x; for example, (3.99,0,0.28) becomes
 			// (3.99,0,0).

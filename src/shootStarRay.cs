@@ -42,12 +42,10 @@ public class shootStarRay : MonoBehaviour {
 			var launcherY = GameObject.Find("launcher").transform.position.z;
 			var xtouch = hit.x - launcherX;
 			var ytouch = hit.z - launcherY; 
-			Transform clone;
-			clone = (Transform)Instantiate(bulletPrefab, GameObject.Find("launcher").transform.position, Quaternion.identity);
+			Transform clone = (Transform)Instantiate(bulletPrefab, GameObject.Find("launcher").transform.position, Quaternion.identity);
 			
-			Vector3 mouseAngle;
 			// The speed is constantSpeed whatever the tap distance.
-			mouseAngle = constantSpeed * new Vector3(xtouch, 0, ytouch).normalized;
+			Vector3 mouseAngle = constantSpeed * new Vector3(xtouch, 0, ytouch).normalized;
 			
 			// Shots with |z| <= 0.3 lose their z part; for example, (3.99,0,0.28) becomes
 			// (3.99,0,0).

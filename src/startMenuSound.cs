@@ -30,8 +30,7 @@ void Start ()
 /// </summary>
 IEnumerator PlaySound () 
 	{
-		float delayA = Random.Range(2.0f,6.0f);
-		yield return new WaitForSeconds(delayA);
+		yield return new WaitForSeconds(Random.Range(2.0f,6.0f));
 		PlaySound2();
 	}
 	

@@ -48,11 +48,10 @@ public class tapToMove : MonoBehaviour {
 			gravitySetting = myRigidbody.useGravity;	//kept for OnMouseUp to put back
 			freezeRotationSetting = myRigidbody.freezeRotation;
 			yPos = myTransform.position.y;
-				var vert = hit.z;
 			var temp = gameObject.transform.position;
 			// The ninja jumps to the tap's z at once; OnMouseUp then slides it toward the nearest
 			// waypoint.
-			temp.z = vert;
+			temp.z = hit.z;
 			gameObject.transform.position = temp;
 			
 			
@@ -67,8 +66,7 @@ public class tapToMove : MonoBehaviour {
 	/// and on a tie the first one found is kept.
 	/// </summary>
 	public GameObject GetNearestTaggedObject() {
-     GameObject[] objs = null;
-     objs = GameObject.FindGameObjectsWithTag("waypoint");
+     GameObject[] objs = GameObject.FindGameObjectsWithTag("waypoint");
   
      GameObject nearestObject = null;
  
@@ -87,17 +85,14 @@ public class tapToMove : MonoBehaviour {
 	
 	return nearestObject;
  }
- /// <summary>
- /// posZ and tagZ must be boxed floats, or the casts throw InvalidCastException.
- /// </summary>
- public IEnumerator ninjaPositionAfterDrag(object posZ, object tagZ) {
+ public IEnumerator ninjaPositionAfterDrag(float posZ, float tagZ) {
 	float t = 0;
     int rate = 2;
     // At rate 2, the slide takes about 0.5 seconds.
     while(t < 1.0f) {
         t += Time.deltaTime * rate;
 	// Eases from posZ all the way onto tagZ, however far apart they are.
-	transform.position = Vector3.Lerp(new Vector3(-1.25f, 0, (float)posZ), new Vector3(-1.25f,0,(float)tagZ), Mathf.SmoothStep(0.0f, 1.0f, t));
+	transform.position = Vector3.Lerp(new Vector3(-1.25f, 0, posZ), new Vector3(-1.25f,0,tagZ), Mathf.SmoothStep(0.0f, 1.0f, t));
         yield return null;
     }	
 }		

@@ -16,11 +16,11 @@ public class victoryStars : MonoBehaviour {
 
 	
 	/// <summary>
-	/// b must convert to a float number of seconds. i makes the bounce and particles play only
-	/// once, however often this is called.
+	/// Waits delay seconds. i makes the bounce and particles play only once, however often this is
+	/// called.
 	/// </summary>
-	public IEnumerator victoryAnimate(object b){
-		yield return new WaitForSeconds (System.Convert.ToSingle(b));
+	public IEnumerator victoryAnimate(float delay){
+		yield return new WaitForSeconds (delay);
 		if(i == 0){
         		animation.Play("bounce");
 				animation["bounce"].speed = playSpeed;

@@ -5,8 +5,7 @@ public class wayPoint : MonoBehaviour {
 	/// Returns null when nothing is tagged waypoint; on a tie the first one found is kept.
 	/// </summary>
 	public GameObject GetNearestTaggedObject() {
-     GameObject[] objs = null;
-     objs = GameObject.FindGameObjectsWithTag("waypoint");
+     GameObject[] objs = GameObject.FindGameObjectsWithTag("waypoint");
   
      GameObject nearestObject = null;
  

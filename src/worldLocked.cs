@@ -29,8 +29,7 @@ public class worldLocked : MonoBehaviour {
 		
 		// Press effect: nudged back by distance, restored after 0.1 s, then the scene loads 0.5 s
 		// later.
-		var posZ = gameObject.transform.position.z - distance;
-		var pos = gameObject.transform.position; pos.z = posZ;
+		var pos = gameObject.transform.position; pos.z -= distance;
 		gameObject.transform.position = pos;
 		
 		animation.Play("bounce");
@@ -39,8 +38,7 @@ public class worldLocked : MonoBehaviour {
 		yield return new WaitForSeconds (.1f);
 		
 		
-		var posZ2 = gameObject.transform.position.z + distance;
-		var pos2 = gameObject.transform.position; pos2.z = posZ2;
+		var pos2 = gameObject.transform.position; pos2.z += distance;
 		gameObject.transform.position = pos2;
 		
 		yield return new WaitForSeconds (.5f);

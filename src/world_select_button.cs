@@ -15,8 +15,7 @@ public class world_select_button : MonoBehaviour {
 		
 		// Nudged back by distance as a press effect, restored after 0.1 s, then scene level loads
 		// after another 0.5 s.
-		var posZ = gameObject.transform.position.z - distance;
-		var pos = gameObject.transform.position; pos.z = posZ;
+		var pos = gameObject.transform.position; pos.z -= distance;
 		gameObject.transform.position = pos;
 		
 		animation.Play("bounce");
@@ -25,8 +24,7 @@ public class world_select_button : MonoBehaviour {
 		yield return new WaitForSeconds (.1f);
 		
 		
-		var posZ2 = gameObject.transform.position.z + distance;
-		var pos2 = gameObject.transform.position; pos2.z = posZ2;
+		var pos2 = gameObject.transform.position; pos2.z += distance;
 		gameObject.transform.position = pos2;
 		
 		yield return new WaitForSeconds (.5f);

@@ -93,14 +93,9 @@ public class zombieWalkHorizontal : MonoBehaviour
 			yield return new WaitForSeconds(1.2f);
 			
 			// bomb effect creation
-			// get axis of this gameobject
-			float zx = gameObject.transform.position.x;
 			// The cloud spawns one unit above the zombie.
-			float zy = gameObject.transform.position.y;
-			float zz = gameObject.transform.position.z;
-
 			//instantiate the cloudFX prefab
-			Instantiate (cloudFX, new Vector3(zx, (zy+1), zz), Quaternion.Euler (-90, -180, 0) );
+			Instantiate (cloudFX, gameObject.transform.position + Vector3.up, Quaternion.Euler (-90, -180, 0) );
 			
 			// deduct 1 from the total Z count
 			zScore(0);

@@ -61,9 +61,8 @@ public class zombieWalkVertical : MonoBehaviour
 		    gameObject.transform.Translate(new Vector3(0,0,move) * Time.deltaTime * speed);
 		    
 		    // Height is pinned every frame: 0.94 while walking up and 0 while walking down.
-		    float zx = 0.94f;
 		    Vector3 pos = gameObject.transform.position;
-			pos.y = zx;
+			pos.y = 0.94f;
     	 	gameObject.transform.position = pos;
 
 
@@ -72,9 +71,8 @@ public class zombieWalkVertical : MonoBehaviour
 	    {
 		    gameObject.transform.Translate(new Vector3(0,0,-move) * Time.deltaTime * speed);
 		    
-		    int zx = 0;
 		    Vector3 pos = gameObject.transform.position;
-			pos.y = zx;
+			pos.y = 0;
     	 	gameObject.transform.position = pos;
 		}
 	}
@@ -150,13 +148,8 @@ public class zombieWalkVertical : MonoBehaviour
 			yield return new WaitForSeconds(1.2f);
 			
 			// bomb effect creation
-			// get axis of this gameobject
-			float zx = gameObject.transform.position.x;
-			float zy = gameObject.transform.position.y;
-			float zz = gameObject.transform.position.z;
-
 			//instantiate the cloudFX prefab
-			Instantiate (cloudFX, new Vector3(zx, (zy+1), zz), Quaternion.Euler (-90, -180, 0) );
+			Instantiate (cloudFX, gameObject.transform.position + Vector3.up, Quaternion.Euler (-90, -180, 0) );
 			
 			// deduct 1 from the total Z count
 			zScore(0);
