@@ -58,12 +58,12 @@ public class ProGrids : MonoBehaviour
         superUnitSize = new int[] { 10, 10, 10, 12 };
         // These are camera forward directions for the six axis-aligned views. Unity's Vector3 ==
         // allows only a tiny tolerance, so a slightly tilted view matches none of them.
-        rightRotation = new Vector3(-1, 0, 0);
-        leftRotation = new Vector3(1, 0, 0);
-        topRotation = new Vector3(0, -1, 0);
-        bottomRotation = new Vector3(0, 1, 0);
-        frontRotation = new Vector3(0, 0, -1);
-        backRotation = new Vector3(0, 0, 1);
+        rightRotation = Vector3.left;
+        leftRotation = Vector3.right;
+        topRotation = Vector3.down;
+        bottomRotation = Vector3.up;
+        frontRotation = Vector3.back;
+        backRotation = Vector3.forward;
     }
 
     /// <summary>
@@ -104,7 +104,7 @@ public class ProGrids : MonoBehaviour
     /// </summary>
     public virtual void CalcScreenSegs(int axisIndex)
     {
-        Vector3 topLeftCam = Camera.current.ScreenToWorldPoint(new Vector3(0, 0, 0));
+        Vector3 topLeftCam = Camera.current.ScreenToWorldPoint(Vector3.zero);
         Vector3 bottomRightCam = Camera.current.ScreenToWorldPoint(new Vector3(Camera.current.pixelWidth, Camera.current.pixelHeight, 0));
         float distH = 0;
         float distV = 0;

@@ -58,7 +58,7 @@ public class guiC : MonoBehaviour
 	public void move ()
  	{
   		// Slides to the world origin.
-  		StartCoroutine (MoveObject (transform.position, new Vector3(0, 0, 0), speed)); 
+  		StartCoroutine (MoveObject (transform.position, Vector3.zero, speed)); 
 	}
 	
 	public void Main ()

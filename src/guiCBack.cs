@@ -83,7 +83,7 @@ public class guiCBack : MonoBehaviour
 	public void move ()
  	{
   		// Slides to the world origin.
-  		StartCoroutine (MoveObject (transform.position, new Vector3(0, 0, 0), speed)); 
+  		StartCoroutine (MoveObject (transform.position, Vector3.zero, speed)); 
 	}
 	
 	public void Main ()

@@ -55,6 +55,6 @@ public class guiCVictoryStars : MonoBehaviour {
 	
 	public void move(){
     	// Slides to the world origin over speed seconds.
-    	StartCoroutine(MoveObject(transform.position, new Vector3(0, 0, 0), speed));
+    	StartCoroutine(MoveObject(transform.position, Vector3.zero, speed));
     }
 }

@@ -3,7 +3,7 @@ using System.Collections;
 
 public class infotext_move : MonoBehaviour {
 	
-	public Vector3 pointB = new Vector3(0,0,0);
+	public Vector3 pointB = Vector3.zero;
 	public Vector3 pointA;
 	/// <summary>
 	/// canClick gates sliding down and canClick2 gates sliding up; each is re-enabled only when the

@@ -34,7 +34,7 @@ public class respawnZone : MonoBehaviour
 			//wait
 			yield return new WaitForSeconds(0.2f);
 			//restart clone
-			Instantiate (spawnObject, new Vector3 (-1.25f, 0, points), Quaternion.Euler(0,0,0));
+			Instantiate (spawnObject, new Vector3 (-1.25f, 0, points), Quaternion.identity);
 			otherLevel.ninjaHit = false;
 			
 		}

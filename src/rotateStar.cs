@@ -10,6 +10,6 @@ public class rotateStar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Turns 200 degrees per second about the local y axis, whatever the frame rate.
-		transform.Rotate(new Vector3(0, 1, 0) * Time.deltaTime * 200);
+		transform.Rotate(Vector3.up * Time.deltaTime * 200);
 	}
 }

@@ -52,7 +52,7 @@ public class rubberband : MonoBehaviour {
 	}
 	}
 	void OnMouseUp() {
-		angle = Vector3.Angle(startPoint, player.transform.position)*0.0174532925f;
+		angle = Vector3.Angle(startPoint, player.transform.position)*Mathf.Deg2Rad;
 		// Distance is truncated to an int, so force goes up in steps of 4; a 2.7-unit pull gives
 		// an impulse of 8.
 		distance = (int)Vector3.Distance(startPoint, player.transform.position);

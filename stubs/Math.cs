@@ -19,8 +19,11 @@ namespace UnityEngine
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 forward => new Vector3(0, 0, 1);
+        public static Vector3 back => new Vector3(0, 0, -1);
         public static Vector3 up => new Vector3(0, 1, 0);
+        public static Vector3 down => new Vector3(0, -1, 0);
         public static Vector3 right => new Vector3(1, 0, 0);
+        public static Vector3 left => new Vector3(-1, 0, 0);
 
         internal float this[int axis] => axis == 0 ? x : axis == 1 ? y : z;
 
@@ -109,6 +112,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Infinity = float.PositiveInfinity;
+        public const float Deg2Rad = (float)(Math.PI / 180);
 
         public static float Round(float f) => (float)Math.Round(f);
         public static float Cos(float f) => (float)Math.Cos(f);
