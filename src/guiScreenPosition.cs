@@ -38,57 +38,51 @@ public class guiScreenPosition : MonoBehaviour {
 			}
 		
 		
-		// x is the depth from the camera along z and serves as the viewport depth; y is the height
-		// difference and serves as depth for the z edge values.
-		var x = (transform.position - Camera.main.transform.position).z;
-		var y = (transform.position - Camera.main.transform.position).y;
+		// depth is the distance from the camera along z and serves as the viewport depth; height is the
+		// height difference and serves as depth for the z edge values.
+		var depth = (transform.position - Camera.main.transform.position).z;
+		var height = (transform.position - Camera.main.transform.position).y;
 
 		// Example: a left edge at -10 with leftChange 0.8045 places the object at about x -8.05.
-		var dist = Camera.main.ViewportToWorldPoint( new Vector3( 0,0,x ) ).x;
-    	var distTo = Camera.main.ViewportToWorldPoint( new Vector3( 1,0,x ) ).x;
+		var left = Camera.main.ViewportToWorldPoint( new Vector3( 0,0,depth ) ).x;
+    	var right = Camera.main.ViewportToWorldPoint( new Vector3( 1,0,depth ) ).x;
 		
-    	// up comes from the bottom row of the viewport and down from the top row.
-    	var up = Camera.main.ViewportToWorldPoint( new Vector3( 0,0,x ) ).y;
-    	var down = Camera.main.ViewportToWorldPoint( new Vector3( 1,1,x ) ).y;
+    	// bottom comes from the bottom row of the viewport and top from the top row.
+    	var bottom = Camera.main.ViewportToWorldPoint( new Vector3( 0,0,depth ) ).y;
+    	var top = Camera.main.ViewportToWorldPoint( new Vector3( 1,1,depth ) ).y;
 		
-		var zDown = Camera.main.ViewportToWorldPoint( new Vector3( 0,1,y ) ).z;
-    	var zUe = Camera.main.ViewportToWorldPoint( new Vector3( 1,0,y ) ).z;
+		var zTop = Camera.main.ViewportToWorldPoint( new Vector3( 0,1,height ) ).z;
+    	var zBottom = Camera.main.ViewportToWorldPoint( new Vector3( 1,0,height ) ).z;
 
 		
 
 		// Each enabled flag overwrites one axis; if both flags of a pair are on, the later block
 		// wins.
 		if(leftOn == true && ipad == false){
-			var xs = dist * leftChange;
-			var ys = gameObject.transform.position; ys.x = xs;
-			gameObject.transform.position = ys;	
+			var pos = gameObject.transform.position; pos.x = left * leftChange;
+			gameObject.transform.position = pos;	
 		}
 		if(rightOn == true && ipad == false){
-			var xy = distTo * rightChange;
-			var yy = gameObject.transform.position; yy.x = xy;
-			gameObject.transform.position = yy;	
+			var pos = gameObject.transform.position; pos.x = right * rightChange;
+			gameObject.transform.position = pos;	
 		}
 		if(bottomOn == true && ipad == false){
-			var yx = up * bottomChange;
-			var yxz = gameObject.transform.position; yxz.y = yx;
-			gameObject.transform.position = yxz;	
+			var pos = gameObject.transform.position; pos.y = bottom * bottomChange;
+			gameObject.transform.position = pos;	
 		}
 		if(topOn == true && ipad == false){
-			var yxrt = down * topChange;
-			var yyz = gameObject.transform.position; yyz.y = yxrt;
-			gameObject.transform.position = yyz;	
+			var pos = gameObject.transform.position; pos.y = top * topChange;
+			gameObject.transform.position = pos;	
 		}
 		
 		if(zBottomOn == true && ipad == false){
-			var zf = zUe * zBottomChange;
-			var zyu = gameObject.transform.position; zyu.z = zf;
-			gameObject.transform.position = zyu;	
+			var pos = gameObject.transform.position; pos.z = zBottom * zBottomChange;
+			gameObject.transform.position = pos;	
 		}
 		
 		if(zTopOn == true && ipad == false){
-			var zfw = zDown * zTopChange;
-			var zywu = gameObject.transform.position; zywu.z = zfw;
-			gameObject.transform.position = zywu;	
+			var pos = gameObject.transform.position; pos.z = zTop * zTopChange;
+			gameObject.transform.position = pos;	
 		}
 		
 	}

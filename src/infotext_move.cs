@@ -25,12 +25,12 @@ public class infotext_move : MonoBehaviour {
 	
 	public void moveDown(){
 		if(canClick){
-			StartCoroutine(moveDown2());
+			StartCoroutine(MoveDown());
 			canClick = false;
 		}
 	}
 	
-	IEnumerator moveDown2(){
+	IEnumerator MoveDown(){
 		yield return StartCoroutine(MoveObject(transform, pointA, pointB, 2));
 		canClick2 = true;
 	}

@@ -58,9 +58,9 @@ public class rubberband : MonoBehaviour {
 		distance = (int)Vector3.Distance(startPoint, player.transform.position);
 		force = distance * 4;
 		var xDiff = startPoint.x - player.transform.position.x;
-		var yDiff = startPoint.z - player.transform.position.z;
+		var zDiff = startPoint.z - player.transform.position.z;
 		// Start minus current points back toward the start, so the launch is opposite the pull.
-		angle = Mathf.Atan2(yDiff,xDiff);
+		angle = Mathf.Atan2(zDiff,xDiff);
 		player.rigidbody.AddForce(new Vector3(  Mathf.Cos((float)angle) * force, 0, Mathf.Sin((float)angle)  * force), ForceMode.Impulse);
 		Debug.Log(angle);
 		Debug.Log(force);

@@ -39,13 +39,13 @@ public class shootStarRay : MonoBehaviour {
 			Destroy(otherGUIStar);
 			otherStarDepotScript.move();
 			var launcherX = GameObject.Find("launcher").transform.position.x;
-			var launcherY = GameObject.Find("launcher").transform.position.z;
+			var launcherZ = GameObject.Find("launcher").transform.position.z;
 			var xtouch = hit.x - launcherX;
-			var ytouch = hit.z - launcherY; 
+			var ztouch = hit.z - launcherZ; 
 			Transform clone = (Transform)Instantiate(bulletPrefab, GameObject.Find("launcher").transform.position, Quaternion.identity);
 			
 			// The speed is constantSpeed whatever the tap distance.
-			Vector3 mouseAngle = constantSpeed * new Vector3(xtouch, 0, ytouch).normalized;
+			Vector3 mouseAngle = constantSpeed * new Vector3(xtouch, 0, ztouch).normalized;
 			
 			// Shots with |z| <= 0.3 lose their z part; for example, (3.99,0,0.28) becomes
 			// (3.99,0,0).
@@ -57,7 +57,7 @@ public class shootStarRay : MonoBehaviour {
 			clone.rigidbody.velocity = mouseAngle;
 			// Collisions do not spin the star's rigidbody.
 			clone.rigidbody.freezeRotation = true;
-			Debug.DrawLine(new Vector3(launcherX, 1, launcherY), new Vector3(xtouch, 1, ytouch), Color.red);
+			Debug.DrawLine(new Vector3(launcherX, 1, launcherZ), new Vector3(xtouch, 1, ztouch), Color.red);
 			Debug.Log("star velocity" +mouseAngle);
 		}
 		}

@@ -25,16 +25,16 @@ void Start ()
 	}
 	
 /// <summary>
-/// Waits a random 2 to 6 seconds and then plays. PlaySound2 starts this again, so the loop runs for
+/// Waits a random 2 to 6 seconds and then plays. PlayNextClip starts this again, so the loop runs for
 /// the object's whole life.
 /// </summary>
 IEnumerator PlaySound () 
 	{
 		yield return new WaitForSeconds(Random.Range(2.0f,6.0f));
-		PlaySound2();
+		PlayNextClip();
 	}
 	
-void PlaySound2 () 
+void PlayNextClip () 
 	{
 		// The next wait is scheduled before the pref check, so the loop keeps going while sound is
 		// off.

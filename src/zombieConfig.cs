@@ -11,10 +11,10 @@ public class zombieConfig : MonoBehaviour
 	
 	public void  Start ()
 	{
-		levelConfig tempScore = other.GetComponent(typeof(levelConfig)) as levelConfig;
-		tempScore.zombies = tempScore.zombies + 1;
-		tempScore.victory = tempScore.victory +1;
-		tempScore.printZ();
+		levelConfig level = other.GetComponent(typeof(levelConfig)) as levelConfig;
+		level.zombies = level.zombies + 1;
+		level.victory = level.victory +1;
+		level.printZ();
 	}
 	
 	public void  Update ()
