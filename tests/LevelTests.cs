@@ -3,11 +3,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-14: a level, played through the engine.
+// A level, played through the engine.
 public class LevelTests
 {
     [Fact]
-    public void Job1_ZombiesAndBonusesCountTowardVictoryAndNoZombiesLeftClearsTheWait()
+    public void ZombiesAndBonusesCountTowardVictoryAndNoZombiesLeftClearsTheWait()
     {
         var scene = Scene.Level();
         PlayerPrefs.SetInt("score6", 2);
@@ -27,7 +27,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job2_TapRightOfTheNinjaThrowsAStarTowardIt()
+    public void TapRightOfTheNinjaThrowsAStarTowardIt()
     {
         var scene = Scene.LevelUnderWay();
         PlayerPrefs.SetInt("sound", 1);
@@ -74,7 +74,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job3_TapLeftOfTheNinjaJumpsToItsZThenSlidesOntoTheNearestWaypoint()
+    public void TapLeftOfTheNinjaJumpsToItsZThenSlidesOntoTheNearestWaypoint()
     {
         var scene = Scene.Level();
         scene.ninja.AddComponent<wayPoint>();
@@ -90,7 +90,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job4_StarFliesAtHalfItsVelocitySpinsAndReflectsOffWhatItHits()
+    public void StarFliesAtHalfItsVelocitySpinsAndReflectsOffWhatItHits()
     {
         var scene = Scene.LevelUnderWay();
         var star = scene.Throw(new Vector3(3, 0, 0));
@@ -137,7 +137,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job5_ZombieTurnsAtZReflectAndDiesOnAStarOrAfterAZStop()
+    public void ZombieTurnsAtZReflectAndDiesOnAStarOrAfterAZStop()
     {
         var scene = Scene.Level();
         var walker = scene.Zombie(new Vector3(0, 0, -3));
@@ -178,7 +178,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job6_SnailStopsForGoodOnAStar_CrabsPauseTwoSecondsAndTurnAtZReflect()
+    public void SnailStopsForGoodOnAStar_CrabsPauseTwoSecondsAndTurnAtZReflect()
     {
         var scene = Scene.Level();
         var snail = Host.Make("snail", new Vector3(0, 0, -3), typeof(snail), typeof(Animation));
@@ -213,7 +213,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job7_LevelIsWonOnceTheLastZombieIsHitAndTheStarLeaves()
+    public void LevelIsWonOnceTheLastZombieIsHitAndTheStarLeaves()
     {
         var scene = Scene.Level();
         var zombie = scene.Zombie(new Vector3(3, 0, 1));
@@ -250,7 +250,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job8_OnALossTheLoseAndPlayPanelsSlideInAndTheZombieWalks()
+    public void OnALossTheLoseAndPlayPanelsSlideInAndTheZombieWalks()
     {
         var scene = Scene.Level();
         PlayerPrefs.SetInt("sound", 1);
@@ -276,7 +276,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job9_TheDepotHoldsAGuiStarPerLevelStarAndSlides()
+    public void TheDepotHoldsAGuiStarPerLevelStarAndSlides()
     {
         var scene = Scene.Level();
         Scene.Run(0.1f);
@@ -308,7 +308,7 @@ public class LevelTests
         }
     }
     [Fact]
-    public void Job10_AButtonOpensItsTrapOnce_ADoorButtonsWaitIsCountedDownSoALostLevelEnds()
+    public void AButtonOpensItsTrapOnce_ADoorButtonsWaitIsCountedDownSoALostLevelEnds()
     {
         var scene = Scene.Level();
         scene.Zombie(new Vector3(3, 0, 1));
@@ -363,7 +363,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job11_AStarHitKeepsTheNearestWaypoint_TheRespawnZoneMakesANewNinjaThere()
+    public void AStarHitKeepsTheNearestWaypoint_TheRespawnZoneMakesANewNinjaThere()
     {
         var scene = Scene.LevelUnderWay();
         scene.ninja.transform.position = new Vector3(-1.25f, 0, 2);
@@ -402,7 +402,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job12_PropsAnswerAStar()
+    public void PropsAnswerAStar()
     {
         var scene = Scene.Level();
         var star = scene.star.collider;
@@ -440,7 +440,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job13_PauseSlidesItsPanelInThenOut_InfoSlidesDownAndBackUpOnAClick()
+    public void PauseSlidesItsPanelInThenOut_InfoSlidesDownAndBackUpOnAClick()
     {
         Scene.Start();
         var panel = Host.Make("pausePanel", new Vector3(0, 0, 20), typeof(guiCPause));
@@ -466,7 +466,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Job14_RubberbandDragsThePlayerAndLaunchesItOppositeWithFourTimesTheWholeUnitsPulled()
+    public void RubberbandDragsThePlayerAndLaunchesItOppositeWithFourTimesTheWholeUnitsPulled()
     {
         Scene.Start();
         var ground = Host.Make("ground", Vector3.zero, typeof(rubberband), typeof(Collider));

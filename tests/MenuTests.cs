@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Jobs 15-19: menus and settings, played through the engine.
+// Menus and settings, played through the engine.
 public class MenuTests
 {
     // A menu scene at `index` with one button carrying `script`, clicked unless `click` is false; the
@@ -23,7 +23,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job15_EachNavigatorLoadsItsSceneAfterItsWait()
+    public void EachNavigatorLoadsItsSceneAfterItsWait()
     {
         Assert.Equal((0, 1), Navigate(typeof(splashScreen), 0, 1.5f, click: false));
         Assert.Equal((1, 3), Navigate(typeof(startButton), 1, 0.5f, c => ((startButton)c).level = 3));
@@ -82,7 +82,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job16_FirstRunTurnsSoundAndMusicOn_IconsFlipThem_MusicAndClicksFollowThem_UnlockAllOpensEveryLevel()
+    public void FirstRunTurnsSoundAndMusicOn_IconsFlipThem_MusicAndClicksFollowThem_UnlockAllOpensEveryLevel()
     {
         Scene.Start(1);
         Host.Make("settings", Vector3.zero, typeof(firstStart));
@@ -131,7 +131,7 @@ public class MenuTests
     [InlineData(2, 13)]
     [InlineData(3, 14)]
     [InlineData(0, 5)]
-    public void Job17_ALevelButtonShowsItsStarScore(int score, int spriteId)
+    public void ALevelButtonShowsItsStarScore(int score, int spriteId)
     {
         Scene.Start(2);
         PlayerPrefs.SetInt("score9", score);
@@ -143,7 +143,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job18_TheFirstMusicObjectSurvivesSceneLoads_ALaterCopyGoes_TheClipChangesOnlyWhenItDiffers()
+    public void TheFirstMusicObjectSurvivesSceneLoads_ALaterCopyGoes_TheClipChangesOnlyWhenItDiffers()
     {
         Scene.Start(1);
         var menuMusic = new AudioClip { name = "menu" };
@@ -164,7 +164,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job19_MenuZombiesSoundInTurnAtRandomTwoToSixSecondGaps_WhileSoundIsOn()
+    public void MenuZombiesSoundInTurnAtRandomTwoToSixSecondGaps_WhileSoundIsOn()
     {
         Scene.Start(1);
         var menu = Host.Make("menu", Vector3.zero, typeof(startMenuSound), typeof(AudioSource)).GetComponent<startMenuSound>();

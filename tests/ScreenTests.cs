@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 20-22: screen fit, sprites and the editor grid, run as the engine and the editor run them.
+// Screen fit, sprites and the editor grid, run as the engine and the editor run them.
 public class ScreenTests
 {
     // Three objects fitted to the screen edges, and a camera fitter.
@@ -23,7 +23,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job20_OnAPhoneGuiGoesToTheScreenEdgesOfItsFlags_TheCameraSortsOrthographically_FramesRunAt30()
+    public void OnAPhoneGuiGoesToTheScreenEdgesOfItsFlags_TheCameraSortsOrthographically_FramesRunAt30()
     {
         var main = Scene.Start();
         iPhoneSettings.generation = iPhoneGeneration.iPhone4;
@@ -59,7 +59,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job21_SheetsShowTheirTileByTime_SpritesRegister_AnimationsTakeTheirSpeed_ObjectsSnapToWholeUnits()
+    public void SheetsShowTheirTileByTime_SpritesRegister_AnimationsTakeTheirSpeed_ObjectsSnapToWholeUnits()
     {
         Scene.Start();
         var manager = Host.Make("SpriteManager", Vector3.zero, typeof(LinkedSpriteManager)).GetComponent<LinkedSpriteManager>();
@@ -102,7 +102,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job22_LookingDownTheGridIsDrawnOnXZAroundTheSnappedPoint10UnitsAhead()
+    public void LookingDownTheGridIsDrawnOnXZAroundTheSnappedPoint10UnitsAhead()
     {
         var (grid, rays) = DrawGrid(90, 0);
         Assert.True(grid.drawGrid_XZ && !grid.drawGrid_XY && !grid.drawGrid_YZ);
